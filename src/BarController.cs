@@ -85,7 +85,7 @@ public class BarController : MonoBehaviour {
                         {
                             if (transform.eulerAngles.z > 180)
                             {
-                                d = 360.0f - 290.0f - transform.eulerAngles.z;
+                                d = transform.eulerAngles.z - 290.0f;
                             }
                         }
                     }

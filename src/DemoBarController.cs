@@ -56,7 +56,7 @@ public class DemoBarController : MonoBehaviour
                         if (transform.eulerAngles.z > 180)
                         {
                             // Clamps the rotation so z stops at 290 degrees.
-                            d = 360.0f - 290.0f - transform.eulerAngles.z;
+                            d = transform.eulerAngles.z - 290.0f;
                         }
                     }
                 }

@@ -1,0 +1,126 @@
+// The start: plays the engine player's part. It registers the scenes, loads scene 0 and turns the
+// commands read from standard input, one a line, into clicks, touches, keys, frames and physics
+// contacts (see README.md).
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Start();
+        string line;
+        while (!Host.quit && (line = Console.ReadLine()) != null) Run(line);
+        if (!Host.quit) Application.Quit();
+    }
+
+    /// <summary>Registers the scenes, loads scene 0 and runs its first frame.</summary>
+    public static void Start()
+    {
+        Scenes.Register();
+        Host.quit = false;
+        SceneManager.LoadScene(0);
+        Host.Frame();
+        Host.Frame();
+    }
+
+    /// <summary>Runs one command; every command but show and quit ends with a frame (wait, with as many as it asks).</summary>
+    public static void Run(string line)
+    {
+        string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (a.Length == 0) return;
+        try
+        {
+            switch (a[0])
+            {
+                case "click":
+                    Button button = Find(a[1])?.GetComponent<Button>();
+                    if (button == null) { Console.WriteLine("no button at " + a[1]); return; }
+                    if (button.interactable) button.onClick.Invoke();
+                    break;
+                case "swipe": Host.Touch(new Vector2(Number(a[1]), 0)); break;
+                case "drag": Drag(new Vector2(Number(a[1]), Number(a[2]))); return;
+                case "key":
+                    if (!Enum.TryParse(a[1], out KeyCode key)) { Console.WriteLine("no key " + a[1]); return; }
+                    Host.Key(key);
+                    break;
+                case "wait":
+                    for (int i = (int)Math.Round(Number(a[1]) / 0.02); i > 0; i--) Host.Frame();
+                    return;
+                case "move":
+                    GameObject body = Find(a[1]);
+                    if (body == null) return;
+                    body.transform.position = new Vector3(Number(a[2]), Number(a[3]), 0);
+                    body.GetComponent<Rigidbody2D>().velocity = a.Length > 5 ? new Vector2(Number(a[4]), Number(a[5])) : new Vector2();
+                    break;
+                case "collide":
+                    GameObject first = Find(a[1]), second = Find(a[2]);
+                    if (first == null || second == null) return;
+                    Host.Collide(first, second, a.Length > 3 ? Number(a[3]) : 0);
+                    break;
+                case "enter":
+                case "exit":
+                    GameObject inside = Find(a[1]), trigger = Find(a[2]);
+                    if (inside == null || trigger == null) return;
+                    Host.Trigger(inside, trigger, a[0] == "enter");
+                    break;
+                case "pause": Host.Pause(); break;
+                case "show": Show(); return;
+                case "quit": Application.Quit(); return;
+                default: Console.WriteLine("unknown command: " + line); return;
+            }
+        }
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+        {
+            Console.WriteLine("cannot read: " + line);
+            return;
+        }
+        Host.Frame();
+    }
+
+    static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+    static GameObject Find(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go == null) Console.WriteLine("no object at " + path);
+        return go;
+    }
+
+    /// <summary>A pointer drag on the scroll view over three frames, from the screen's centre.</summary>
+    static void Drag(Vector2 delta)
+    {
+        GameObject view = GameObject.Find("ScrollView");
+        if (view == null) { Console.WriteLine("no scroll view here"); return; }
+        Vector2 centre = new Vector2(Screen.width / 2, Screen.height / 2);
+        foreach (IBeginDragHandler h in view.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(new PointerEventData { position = centre });
+        Host.Frame();
+        foreach (IDragHandler h in view.GetComponents<IDragHandler>()) h.OnDrag(new PointerEventData { position = centre + delta, delta = delta });
+        Host.Frame();
+        foreach (IEndDragHandler h in view.GetComponents<IEndDragHandler>()) h.OnEndDrag(new PointerEventData { position = centre + delta });
+        Host.Frame();
+    }
+
+    /// <summary>The scene's name, each active Text as "path = text", each active Button.</summary>
+    static void Show()
+    {
+        Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
+        foreach (GameObject go in Host.Objects())
+        {
+            if (!go.activeInHierarchy) continue;
+            Text text = go.GetComponent<Text>();
+            if (text != null) Console.WriteLine(Path(go) + " = " + text.text.Replace("\r\n", " | "));
+            Button button = go.GetComponent<Button>();
+            if (button != null) Console.WriteLine("button " + Path(go) + (button.interactable ? "" : " (not interactable)"));
+        }
+    }
+
+    static string Path(GameObject go)
+    {
+        return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
+    }
+}
