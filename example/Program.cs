@@ -69,7 +69,9 @@ public static class Program
                     Host.Trigger(inside, trigger, a[0] == "enter");
                     break;
                 case "pause": Host.Pause(); break;
-                case "show": Show(); return;
+                case "show":
+                    if (a.Length == 1) Show(); else Show(Find(a[1]));
+                    return;
                 case "quit": Application.Quit(); return;
                 default: Console.WriteLine("unknown command: " + line); return;
             }
@@ -108,7 +110,7 @@ public static class Program
     /// <summary>The scene's name, each active Text as "path = text", each active Button.</summary>
     static void Show()
     {
-        Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
+        Console.WriteLine("scene " + SceneManager.GetActiveScene().name + ", volume " + AudioListener.volume + ", time scale " + Time.timeScale);
         foreach (GameObject go in Host.Objects())
         {
             if (!go.activeInHierarchy) continue;
@@ -117,6 +119,36 @@ public static class Program
             Button button = go.GetComponent<Button>();
             if (button != null) Console.WriteLine("button " + Path(go) + (button.interactable ? "" : " (not interactable)"));
         }
+    }
+
+    /// <summary>One object: where it is and what its components hold.</summary>
+    static void Show(GameObject go)
+    {
+        if (go == null) return;
+        Console.WriteLine(Path(go) + " at " + go.transform.position + ", angle " + go.transform.eulerAngles.z);
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            string state = c switch
+            {
+                RectTransform r => "anchored at " + r.anchoredPosition,
+                Text t => "text " + t.text.Replace("\r\n", " | ") + ", colour " + Show(t.color),
+                Image i => "sprite " + i.sprite?.name + ", colour " + Show(i.color),
+                SpriteRenderer r => "colour " + Show(r.color),
+                Rigidbody2D b => "velocity " + b.velocity + ", spin " + b.angularVelocity + ", drag " + b.drag + ", angular drag " + b.angularDrag,
+                Animator m => "trigger " + m.trigger,
+                CanvasGroup g => "alpha " + g.alpha,
+                ParticleSystem p => p.isPlaying ? "playing" : "stopped",
+                AudioSource s => "clip " + s.clip?.name,
+                Slider s => "value " + s.value,
+                _ => null,
+            };
+            if (state != null) Console.WriteLine("  " + c.GetType().Name + ": " + state);
+        }
+    }
+
+    static string Show(Color c)
+    {
+        return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", c.r, c.g, c.b, c.a);
     }
 
     static string Path(GameObject go)
