@@ -28,47 +28,54 @@ public static class Program
         Host.Frame();
     }
 
-    /// <summary>Runs one command; every command but show and quit ends with a frame (wait, with as many as it asks).</summary>
+    /// <summary>Runs one command; every command but show and quit is handed in during a frame (wait runs as many as it asks).</summary>
     public static void Run(string line)
     {
         string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0) return;
+        Action input;
         try
         {
             switch (a[0])
             {
                 case "click":
-                    Button button = Find(a[1])?.GetComponent<Button>();
-                    if (button == null) { Console.WriteLine("no button at " + a[1]); return; }
-                    if (button.interactable) button.onClick.Invoke();
+                    Button button = Part<Button>(a[1], "button");
+                    if (button == null) return;
+                    input = () => { if (button.interactable) button.onClick.Invoke(); };
                     break;
-                case "swipe": Host.Touch(new Vector2(Number(a[1]), 0)); break;
+                case "swipe":
+                    Host.Touch(new Vector2(Number(a[1]), 0));
+                    input = null;
+                    break;
                 case "drag": Drag(new Vector2(Number(a[1]), Number(a[2]))); return;
                 case "key":
                     if (!Enum.TryParse(a[1], out KeyCode key)) { Console.WriteLine("no key " + a[1]); return; }
                     Host.Key(key);
+                    input = null;
                     break;
                 case "wait":
                     for (int i = (int)Math.Round(Number(a[1]) / 0.02); i > 0; i--) Host.Frame();
                     return;
                 case "move":
-                    GameObject body = Find(a[1]);
+                    Rigidbody2D body = Part<Rigidbody2D>(a[1], "body");
                     if (body == null) return;
-                    body.transform.position = new Vector3(Number(a[2]), Number(a[3]), 0);
-                    body.GetComponent<Rigidbody2D>().velocity = a.Length > 5 ? new Vector2(Number(a[4]), Number(a[5])) : new Vector2();
+                    Vector3 position = new Vector3(Number(a[2]), Number(a[3]), 0);
+                    Vector2 velocity = a.Length > 5 ? new Vector2(Number(a[4]), Number(a[5])) : new Vector2();
+                    input = () => { body.transform.position = position; body.velocity = velocity; };
                     break;
                 case "collide":
                     GameObject first = Find(a[1]), second = Find(a[2]);
                     if (first == null || second == null) return;
-                    Host.Collide(first, second, a.Length > 3 ? Number(a[3]) : 0);
+                    float speed = a.Length > 3 ? Number(a[3]) : 0;
+                    input = () => Host.Collide(first, second, speed);
                     break;
                 case "enter":
                 case "exit":
                     GameObject inside = Find(a[1]), trigger = Find(a[2]);
                     if (inside == null || trigger == null) return;
-                    Host.Trigger(inside, trigger, a[0] == "enter");
+                    input = () => Host.Trigger(inside, trigger, a[0] == "enter");
                     break;
-                case "pause": Host.Pause(); break;
+                case "pause": input = Host.Pause; break;
                 case "show":
                     if (a.Length == 1) Show(); else Show(Find(a[1]));
                     return;
@@ -81,7 +88,7 @@ public static class Program
             Console.WriteLine("cannot read: " + line);
             return;
         }
-        Host.Frame();
+        Host.Frame(input);
     }
 
     static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -93,18 +100,24 @@ public static class Program
         return go;
     }
 
+    /// <summary>The component of the object at path, saying so when there is none.</summary>
+    static T Part<T>(string path, string what) where T : Component
+    {
+        GameObject go = Find(path);
+        T part = go?.GetComponent<T>();
+        if (go != null && part == null) Console.WriteLine("no " + what + " at " + path);
+        return part;
+    }
+
     /// <summary>A pointer drag on the scroll view over three frames, from the screen's centre.</summary>
     static void Drag(Vector2 delta)
     {
         GameObject view = GameObject.Find("ScrollView");
         if (view == null) { Console.WriteLine("no scroll view here"); return; }
         Vector2 centre = new Vector2(Screen.width / 2, Screen.height / 2);
-        foreach (IBeginDragHandler h in view.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(new PointerEventData { position = centre });
-        Host.Frame();
-        foreach (IDragHandler h in view.GetComponents<IDragHandler>()) h.OnDrag(new PointerEventData { position = centre + delta, delta = delta });
-        Host.Frame();
-        foreach (IEndDragHandler h in view.GetComponents<IEndDragHandler>()) h.OnEndDrag(new PointerEventData { position = centre + delta });
-        Host.Frame();
+        Host.Frame(() => { foreach (IBeginDragHandler h in view.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(new PointerEventData { position = centre }); });
+        Host.Frame(() => { foreach (IDragHandler h in view.GetComponents<IDragHandler>()) h.OnDrag(new PointerEventData { position = centre + delta, delta = delta }); });
+        Host.Frame(() => { foreach (IEndDragHandler h in view.GetComponents<IEndDragHandler>()) h.OnEndDrag(new PointerEventData { position = centre + delta }); });
     }
 
     /// <summary>The scene's name, each active Text as "path = text", each active Button.</summary>

@@ -54,7 +54,8 @@ namespace UnityEngine
             foreach (Transform child in t.children) Add(all, child);
         }
 
-        public static void Frame()
+        /// <summary>One frame; the host's input (a click, a drag, a contact) is handed in after Start.</summary>
+        public static void Frame(Action input = null)
         {
             frameCount++;
             Time.deltaTime = 0.02f * Time.timeScale;
@@ -62,6 +63,7 @@ namespace UnityEngine
             Wake();
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
+            input?.Invoke();
             if (Time.timeScale > 0)
             {
                 SendAll("FixedUpdate");
