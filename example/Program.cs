@@ -2,6 +2,7 @@
 // commands read from standard input, one a line, into clicks, touches, keys, frames and physics
 // contacts (see README.md).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -43,6 +44,12 @@ public static class Program
                     if (button == null) return;
                     input = () => { if (button.interactable) button.onClick.Invoke(); };
                     break;
+                case "slide":
+                    Slider slider = Part<Slider>(a[1], "slider");
+                    if (slider == null) return;
+                    float value = Number(a[2]);
+                    input = () => slider.value = value;
+                    break;
                 case "swipe":
                     Host.Touch(new Vector2(Number(a[1]), 0));
                     input = null;
@@ -61,7 +68,8 @@ public static class Program
                     if (body == null) return;
                     Vector3 position = new Vector3(Number(a[2]), Number(a[3]), 0);
                     Vector2 velocity = a.Length > 5 ? new Vector2(Number(a[4]), Number(a[5])) : new Vector2();
-                    input = () => { body.transform.position = position; body.velocity = velocity; };
+                    float spin = a.Length > 6 ? Number(a[6]) : body.angularVelocity;
+                    input = () => { body.transform.position = position; body.velocity = velocity; body.angularVelocity = spin; };
                     break;
                 case "collide":
                     GameObject first = Find(a[1]), second = Find(a[2]);
@@ -77,7 +85,7 @@ public static class Program
                     break;
                 case "pause": input = Host.Pause; break;
                 case "show":
-                    if (a.Length == 1) Show(); else Show(Find(a[1]));
+                    if (a.Length == 1) Show(); else Show(string.Join(" ", a[1..]));
                     return;
                 case "quit": Application.Quit(); return;
                 default: Console.WriteLine("unknown command: " + line); return;
@@ -134,10 +142,17 @@ public static class Program
         }
     }
 
+    /// <summary>Each active object at the path (a bare name at any depth), or a line saying there is none.</summary>
+    static void Show(string path)
+    {
+        List<GameObject> found = Host.Objects().FindAll(go => go.activeInHierarchy && (path.Contains('/') ? Path(go) == path.TrimStart('/') : go.name == path));
+        if (found.Count == 0) Console.WriteLine("no object at " + path);
+        foreach (GameObject go in found) Show(go);
+    }
+
     /// <summary>One object: where it is and what its components hold.</summary>
     static void Show(GameObject go)
     {
-        if (go == null) return;
         Console.WriteLine(Path(go) + " at " + go.transform.position + ", angle " + go.transform.eulerAngles.z);
         foreach (Component c in go.GetComponents<Component>())
         {

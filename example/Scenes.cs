@@ -15,7 +15,8 @@ public static class Scenes
         registered = true;
         Host.AddScene("title", Title);
         Host.AddScene("Main", Hole);
-        for (int hole = 2; hole <= 30; hole++) Host.AddScene("hole" + hole, Hole);
+        Host.AddScene("hole2", () => { Hole(); GameObject.Find("Bar").GetComponent<BarController>().angle = 30; });
+        for (int hole = 3; hole <= 30; hole++) Host.AddScene("hole" + hole, Hole);
         Host.AddScene("ending", Ending);
     }
 

@@ -77,9 +77,10 @@ public class HoleTests
         Game.Do("swipe -50");
         Assert.Equal(20f, Game.Get("Bar").transform.eulerAngles.z, 3);
         Assert.Equal(40f, Game.Get("Canvas/AngleInstrument/Image_Gauge").transform.eulerAngles.z, 3);
-        Game.Get<BarController>("Bar").angle = 30;
+        Game.Do("collide Ball Bar", "enter Ball Hole", "click Canvas/Button_NextStage", "wait 0.3", "click Canvas/Button_Start");
+        Assert.Equal(30f, Game.Get("Bar").transform.eulerAngles.z, 3);
         Game.Do("swipe -50");
-        Assert.Equal(20f, Game.Get("Bar").transform.eulerAngles.z, 3);
+        Assert.Equal(30f, Game.Get("Bar").transform.eulerAngles.z, 3);
     }
 
     [Fact]

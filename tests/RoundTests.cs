@@ -51,9 +51,7 @@ public class RoundTests
     public void RecordsAreReadBackByANewStart()
     {
         Game.Start();
-        Game.Do("click Canvas/Button_Volume", "click Canvas/Button_Option");
-        Game.Get<Slider>("Canvas/OptionGroup/Slider").value = 5;
-        Game.Do("click Canvas/OptionGroup/Button_Back");
+        Game.Do("click Canvas/Button_Volume", "click Canvas/Button_Option", "slide Canvas/OptionGroup/Slider 5", "click Canvas/OptionGroup/Button_Back");
         Round();
         Game.Do("click Canvas/Button_Close", "wait 0.3", "key Escape");
 

@@ -24,9 +24,7 @@ public class RuleTests
     public void DragSenseScalesTheSwipe()
     {
         Game.Start();
-        Game.Do("click Canvas/Button_Option");
-        Game.Get<Slider>("Canvas/OptionGroup/Slider").value = 5;
-        Game.Do("click Canvas/OptionGroup/Button_Back");
+        Game.Do("click Canvas/Button_Option", "slide Canvas/OptionGroup/Slider 5", "click Canvas/OptionGroup/Button_Back");
         Game.Hole(tee: true);
         Game.Do("swipe -50");
         Assert.Equal(10f, Game.Get("Bar").transform.eulerAngles.z, 3);
@@ -107,8 +105,10 @@ public class RuleTests
         Assert.True(GameController.instance.Ground_touch);
 
         ball.angularVelocity = 8;
+        ball.velocity = new Vector2(3, 0);
         Game.Do("collide Ball Sand 4");
         Assert.Equal(2f, ball.angularVelocity);
+        Assert.Equal(new Vector2(3, 0).ToString(), ball.velocity.ToString());
         Assert.False(Game.Get<ParticleSystem>("Sand/Particle").isPlaying);
         Game.Do("collide Ball Sand 6");
         Assert.True(Game.Get<ParticleSystem>("Sand/Particle").isPlaying);
@@ -127,6 +127,7 @@ public class RuleTests
         Assert.Equal(1f, ball.drag);
         Assert.Equal(0f, ball.angularDrag);
 
+        ball.velocity = new Vector2();
         ball.angularVelocity = 0;
         float saw = Game.Get("SawBlock").transform.eulerAngles.z, syarin = Game.Get("Syarin").transform.eulerAngles.z;
         Game.Do("collide Ball SawBlock");

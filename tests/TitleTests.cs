@@ -50,8 +50,7 @@ public class TitleTests
         Game.Start();
         Game.Do("click Canvas/Button_Option");
         Assert.NotNull(Game.Get("Canvas/OptionTint"));
-        Game.Get<Slider>("Canvas/OptionGroup/Slider").value = 4;
-        Game.Do("click Canvas/OptionGroup/Button_Back");
+        Game.Do("slide Canvas/OptionGroup/Slider 4", "click Canvas/OptionGroup/Button_Back");
         Assert.Equal(4f, UserData.Instance.Drag_Sense);
         Assert.Null(Game.Get("Canvas/OptionGroup"));
         Assert.Null(Game.Get("Canvas/OptionTint"));

@@ -4,7 +4,7 @@ namespace UnityEngine
 {
     public class Rigidbody2D : Component
     {
-        public Vector2 velocity;
+        public Vector2 velocity { get; set; }
         public float angularVelocity, drag, angularDrag;
 
         /// <summary>One physics step of the force on a body of mass 1.</summary>
