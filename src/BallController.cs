@@ -117,9 +117,8 @@ public class BallController : MonoBehaviour
 	{
 		SpriteRenderer sprite = GetComponent<SpriteRenderer>();
 		Color color = sprite.color;
-		// Multiplies the current green, so each hit compounds: at health 5 green is halved again
-		// on top of earlier reductions.
-		color.g *= (health / 10.0f);
+		// Green follows health: at health 5 green is halved.
+		color.g = (health / 10.0f);
 		sprite.color = color;
 	}
 }

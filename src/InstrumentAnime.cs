@@ -41,5 +41,8 @@ public class InstrumentAnime : MonoBehaviour {
             yield return null;
         }
 
+        Vector2 end = rect.anchoredPosition;
+        end.y = offset.y - distance * this.curve.Evaluate(1f);
+        rect.anchoredPosition = end;
     }
 }

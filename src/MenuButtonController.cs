@@ -163,6 +163,7 @@ public class MenuButtonController : MonoBehaviour {
 
 		// Encode texture into PNG
 		byte[] pngData = tex.EncodeToPNG();
+		Destroy (tex);
 
 		// フォルダ
 		string path = Application.persistentDataPath + "/" + "ss"+ssnum.ToString()+".png";

@@ -35,7 +35,7 @@ public class SandController : MonoBehaviour {
 			}
 
 			//速度0
-			rbBall.velocity.Set (0, 0);
+			rbBall.velocity = Vector3.zero;
 			rbBall.angularVelocity *= resist;
 			GameController.instance.Ground_touch = true;
 		}
@@ -47,7 +47,7 @@ public class SandController : MonoBehaviour {
 	private void OnCollisionStay2D(Collision2D collision){
 		// Ballにだけ補正
 		if( collision.gameObject.tag == "Player" ){
-			rbBall.velocity.Set (0, 0);
+			rbBall.velocity = Vector3.zero;
 			rbBall.angularVelocity *= resist;
 		}
 	}

@@ -5,8 +5,8 @@ using GoogleMobileAds;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Static wrapper around one interstitial ad; requestInterstitial replaces the previous instance
-/// each time it is called.
+/// Static wrapper around one interstitial ad; requestInterstitial destroys and replaces the
+/// previous instance each time it is called.
 /// </summary>
 public class Admob : MonoBehaviour
 {
@@ -25,6 +25,10 @@ public class Admob : MonoBehaviour
     {
         string interstitial_id = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(interstitial_id);
         interstitial.OnAdLoaded += HandleInterstitialLoaded;
         interstitial.OnAdFailedToLoad += HandleInterstitialFailedToLoad;

@@ -108,7 +108,7 @@ public class RuleTests
         ball.velocity = new Vector2(3, 0);
         Game.Do("collide Ball Sand 4");
         Assert.Equal(2f, ball.angularVelocity);
-        Assert.Equal(new Vector2(3, 0).ToString(), ball.velocity.ToString());
+        Assert.Equal(new Vector2().ToString(), ball.velocity.ToString());
         Assert.False(Game.Get<ParticleSystem>("Sand/Particle").isPlaying);
         Game.Do("collide Ball Sand 6");
         Assert.True(Game.Get<ParticleSystem>("Sand/Particle").isPlaying);

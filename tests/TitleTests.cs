@@ -121,6 +121,9 @@ public class TitleTests
         ball.angularVelocity = 101;
         Game.Do("collide DemoBall DemoGround");
         Assert.Equal(101f, ball.angularVelocity);
+
+        Game.Do("swipe 50", "swipe 50", "swipe 50", "swipe 50", "swipe 50");
+        Assert.Equal(290f, Game.Get("DemoBar").transform.eulerAngles.z, 3);
     }
 
     [Fact]
