@@ -47,12 +47,9 @@ public class EndingController : MonoBehaviour
         StartCoroutine(WaitExit(AudioController.instance.fx_button_click.length));
     }
 
-    /// <summary>
-    /// The value is in seconds despite the parameter name.
-    /// </summary>
-    IEnumerator WaitExit(float msTime)
+    IEnumerator WaitExit(float seconds)
     {
-		yield return new WaitForSeconds(msTime);
+		yield return new WaitForSeconds(seconds);
 
 		// Shows an ad only if one has finished loading; the scene loads either way.
 		Admob.displayInterstitial();

@@ -197,8 +197,8 @@ public class GameController : MonoBehaviour {
 	/*
 	 * ボールの静止待ち
 	 */
-	IEnumerator WaitShowText(float msTime){
-		yield return new WaitForSeconds(msTime);
+	IEnumerator WaitShowText(float seconds){
+		yield return new WaitForSeconds(seconds);
 
 		//次のボールドロップ
 		dropBall();

@@ -181,8 +181,8 @@ public class MenuButtonController : MonoBehaviour {
 	/// <summary>
 	/// Waits in scaled time, so it stalls while timeScale is 0.
 	/// </summary>
-	IEnumerator WaitAction(float msTime , System.Action fn){
-		yield return new WaitForSeconds (msTime);
+	IEnumerator WaitAction(float seconds , System.Action fn){
+		yield return new WaitForSeconds (seconds);
 		fn ();
 	}
 

@@ -93,8 +93,8 @@ public class TitleController : MonoBehaviour {
 		}));
 	}
 
-	IEnumerator WaitAction(float msTime, System.Action fn) {
-		yield return new WaitForSeconds(msTime);
+	IEnumerator WaitAction(float seconds, System.Action fn) {
+		yield return new WaitForSeconds(seconds);
 		fn ();
 	}
 
