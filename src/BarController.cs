@@ -99,16 +99,16 @@ public class BarController : MonoBehaviour {
 
             {
                 // ゴルフ棒の角度を-180度から180度の範囲に直して2倍にする
-                int angle = (int)transform.eulerAngles.z;
+                int degree = (int)transform.eulerAngles.z;
                 // Unity reports 0 to 360; values above 180 are mapped to negatives, so 300 becomes
                 // -60 and the gauge shows -120.
-                if (angle > 180)
+                if (degree > 180)
                 {
-                    angle -= 360;
+                    degree -= 360;
                 }
 
                 //ここでかける
-                goAngleInst.transform.eulerAngles = new Vector3(0.0f, 0.0f, angle * 2);
+                goAngleInst.transform.eulerAngles = new Vector3(0.0f, 0.0f, degree * 2);
             }
         }
 

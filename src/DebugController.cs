@@ -9,7 +9,7 @@ public class DebugController : MonoBehaviour
 {
 	GameController scGame;
 	Rigidbody2D rbBall;
-	Collider2D rbBar;
+	Collider2D cdBar;
 
 	// Use this for initialization
 	void Start()
@@ -22,7 +22,7 @@ public class DebugController : MonoBehaviour
 
 		// Takes the first object tagged Bar; fails if none exists.
 		GameObject goBar = GameObject.FindGameObjectsWithTag("Bar")[0];
-		rbBar = goBar.GetComponent<Collider2D>();
+		cdBar = goBar.GetComponent<Collider2D>();
 	}
 
 	// Update is called once per frame
@@ -39,7 +39,7 @@ public class DebugController : MonoBehaviour
 		t.text += "velocity " + rbBall.velocity;
 		t.text += " : " + rbBall.angularVelocity;
 		t.text += "\r\n";
-		t.text += "angle " + rbBar.transform.eulerAngles.z;
+		t.text += "angle " + cdBar.transform.eulerAngles.z;
 
 	}
 }

@@ -98,8 +98,8 @@ public class MenuButtonController : MonoBehaviour {
 		goScoreBoardCovered.SetActive(true);
 
 		// スコアボードの表示アニメーション
-		var N = this.transform.FindChild ("Option").gameObject;
-		N.GetComponent<Animator> ().SetTrigger ("open");
+		var goOption = this.transform.FindChild ("Option").gameObject;
+		goOption.GetComponent<Animator> ().SetTrigger ("open");
 	}
 
 	public void OnClickScoreResume () {
@@ -107,8 +107,8 @@ public class MenuButtonController : MonoBehaviour {
 		Time.timeScale = 1f;
 
 		// スコアボードの非表示アニメーション
-		var N = this.transform.FindChild ("Option").gameObject;
-		N.GetComponent<Animator> ().SetTrigger ("close");
+		var goOption = this.transform.FindChild ("Option").gameObject;
+		goOption.GetComponent<Animator> ().SetTrigger ("close");
 		goScoreBoardCovered.SetActive(false);
 	}
 
@@ -208,8 +208,8 @@ public class MenuButtonController : MonoBehaviour {
 			goScoreBoardCovered.SetActive(true);
 
 			// スコアボードの表示アニメーション
-			var N = this.transform.FindChild ("Option").gameObject;
-			N.GetComponent<Animator> ().SetTrigger ("pause_open");
+			var goOption = this.transform.FindChild ("Option").gameObject;
+			goOption.GetComponent<Animator> ().SetTrigger ("pause_open");
 		}
 	}
 
