@@ -34,7 +34,7 @@ public class BarController : MonoBehaviour {
         GameObject goCameraMain = GameObject.FindGameObjectWithTag("MainCamera");
         scCamera = goCameraMain.GetComponent<CameraController>();
 
-        goAngleInst=GameObject.Find("/Canvas/AngleInstrument/Image_Gauge").gameObject;
+        goAngleInst=GameObject.Find("/Canvas/AngleInstrument/Image_Gauge");
 
         // A preset angle is applied once here and disables manual rotation in Update.
         if(angle!=0.0f)

@@ -68,7 +68,7 @@ public class GameController : MonoBehaviour {
 	void Awake(){
 		instance = this;
 		// AudioListner量設定（GetVolume）
-		AudioListener.volume = UserData.getAudioVolume(UserData.Instance.Volume);;
+		AudioListener.volume = UserData.getAudioVolume(UserData.Instance.Volume);
 		canvas = GameObject.FindGameObjectWithTag ("MainUI");
 	}
 
@@ -279,10 +279,10 @@ public class GameController : MonoBehaviour {
 
 		// ダイレクトイン判定
 		if (nType == 1) {
-			text.color = new Color ((float) 1.0, (float) 1.0, 0);
+			text.color = new Color (1.0f, 1.0f, 0);
 			text.text = "AERIAL FINISH !!";
 		} else {
-			text.color = new Color ((float) 0.484375, (float) 0.96875, 0);
+			text.color = new Color (0.484375f, 0.96875f, 0);
 			text.text = "HOLE CLEAR !";
 		}
 
@@ -357,7 +357,7 @@ public class GameController : MonoBehaviour {
 				int star = UserData.Instance.getStar(i,j);
 				nTotalScore += score;
 
-				sc.setScore(i+1,j+1, UserData.Instance.getScore(i,j), star);
+				sc.setScore(i+1,j+1, score, star);
 			}
 		}
 

@@ -24,7 +24,7 @@ public class RoughController : MonoBehaviour {
 		if( collider.gameObject.tag == "Player" ){
 			// 跳ね返り
 			AudioController.instance.playClip(clipHit,0,1.0f);
-			rbBall.angularVelocity = rbBall.angularVelocity * (float)0.9;
+			rbBall.angularVelocity = rbBall.angularVelocity * 0.9f;
 		}
 	}
 
@@ -34,7 +34,7 @@ public class RoughController : MonoBehaviour {
 	private void OnTriggerStay2D(Collider2D collider){
 		// Ballにだけ補正
 		if( collider.gameObject.tag == "Player" ){
-			rbBall.angularVelocity = rbBall.angularVelocity * (float)0.9;
+			rbBall.angularVelocity = rbBall.angularVelocity * 0.9f;
 		}
 	}
 }

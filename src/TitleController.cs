@@ -145,8 +145,7 @@ public class TitleController : MonoBehaviour {
 		Image btn_image = btnVolume.GetComponent<Image>();
 		btn_image.sprite = spr;
 
-		float set = UserData.getAudioVolume(volume);
-		AudioListener.volume = set;
+		AudioListener.volume = UserData.getAudioVolume(volume);
 		UserData.Instance.Volume = volume;
 	}
 
