@@ -8,7 +8,7 @@ public class BallController : MonoBehaviour
 	/// <summary>
 	/// Static so health carries across ball instances and scenes until resetHealth is called.
 	/// </summary>
-	static int health = 10;
+	static int health = Config.Parameter.MAX_HEALTH;
 
 	public static int Health
 	{
@@ -75,7 +75,7 @@ public class BallController : MonoBehaviour
     void Update()
     {
         // 画面外に飛んでいったら、コールをもらう
-        if (transform.position.y < -7)
+        if (transform.position.y < Config.Parameter.ABYSS_LINE)
         {
             // Off-screen with health left reports an out-of-bounds shot; a dead ball is only
             // hidden.
@@ -110,7 +110,7 @@ public class BallController : MonoBehaviour
 
 	public static void resetHealth()
 	{
-		health = 10;
+		health = Config.Parameter.MAX_HEALTH;
 	}
 
 	void setHealthColor()

@@ -71,7 +71,7 @@ public class BarController : MonoBehaviour {
                         {
                             if (transform.eulerAngles.z < 180)
                             {
-                                d = -(70.0f - transform.eulerAngles.z);
+                                d = -(Config.Parameter.MAX_BAR_ANGLES - transform.eulerAngles.z);
                             }
                         }
                     }
@@ -81,7 +81,7 @@ public class BarController : MonoBehaviour {
                     {
                         // Turning toward negative angles is capped so the club stops at 290
                         // degrees, that is -70.
-                        if ((transform.eulerAngles.z - d) < 360.0f - 70.0f)
+                        if ((transform.eulerAngles.z - d) < 360.0f - Config.Parameter.MAX_BAR_ANGLES)
                         {
                             if (transform.eulerAngles.z > 180)
                             {

@@ -4,7 +4,7 @@ using System.Collections;
 public class CameraController : MonoBehaviour
 {
 	GameObject player;
-	const float yoffset = -3.5f;
+	const float yoffset = -Config.Parameter.CAMERA_OFFSET_Y;
     Vector3 posHole;
     Vector3 offset;
 	bool fixedcamera;
@@ -22,9 +22,9 @@ public class CameraController : MonoBehaviour
 		GameObject goHole = GameObject.Find("ground_hole/hole_point");
 		posHole = goHole.transform.position;
 
-		offset.x = -5.8f;
+		offset.x = -Config.Parameter.INIT_BALL_POSITION;
 		offset.y = 0.0f;
-        offset.z = -8.0f;
+        offset.z = Config.Parameter.CAMERA_OFFSET_Z;
 
         updateFixedCamera(false);
     }
@@ -75,7 +75,7 @@ public class CameraController : MonoBehaviour
 		v += offset;
 
 		//カメラ側の移動オフセット位置をゴルフ棒に近づける
-		float a_x = player.transform.position.x - 5.8f + 3;
+		float a_x = player.transform.position.x - Config.Parameter.INIT_BALL_POSITION + 3;
 		// With the ball at x 4, a_x is 1.2 and the camera shifts right by 1.8 instead of 3.
 		if(a_x > 0)
 		{

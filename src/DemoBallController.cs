@@ -45,7 +45,7 @@ public class DemoBallController : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
         //画面外ならリセット
-        if (transform.position.y < -7)
+        if (transform.position.y < Config.Parameter.ABYSS_LINE)
             reset();
 
     }

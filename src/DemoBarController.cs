@@ -43,7 +43,7 @@ public class DemoBarController : MonoBehaviour
                         if (transform.eulerAngles.z < 180)
                         {
                             // Clamps the rotation so z stops at 70 degrees.
-                            d = -(70.0f - transform.eulerAngles.z);
+                            d = -(Config.Parameter.MAX_BAR_ANGLES - transform.eulerAngles.z);
                         }
                     }
                 }
@@ -51,7 +51,7 @@ public class DemoBarController : MonoBehaviour
                 // プラス方向
                 if (d > 0)
                 {
-                    if ((transform.eulerAngles.z - d) < 360.0f - 70.0f)
+                    if ((transform.eulerAngles.z - d) < 360.0f - Config.Parameter.MAX_BAR_ANGLES)
                     {
                         if (transform.eulerAngles.z > 180)
                         {

@@ -16,9 +16,9 @@ public class GameController : MonoBehaviour {
 
 	private static int hit = 0;		// 打数
 	private static int current_round;	// 現在のラウンド
-	private static int life = 3;
+	private static int life = Config.Parameter.MAX_NUM_BALL_STOCKS;
 	private static int current_stage;	// 現在のステージ
-	private static float startposX = 5.8f;	// 開始位置ｘ
+	private static float startposX = Config.Parameter.INIT_BALL_POSITION;	// 開始位置ｘ
 	private static float startposY;  // 開始位置ｙ
 
 	private GameObject canvas;
@@ -44,11 +44,11 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	public static void init(){
 		hit = 0;
-		life = 3;
+		life = Config.Parameter.MAX_NUM_BALL_STOCKS;
 		BallController.resetHealth ();
 		current_round = 0;
 		current_stage = 0;
-		startposX = 5.8f;
+		startposX = Config.Parameter.INIT_BALL_POSITION;
 		startposY = 0;
 		UserData.Instance.initScore ();
 		Admob.requestInterstitial ();
@@ -300,12 +300,12 @@ public class GameController : MonoBehaviour {
 		goButtonNext.SetActive (true);
 
 		//位置リセット
-		startposX = 5.8f;
+		startposX = Config.Parameter.INIT_BALL_POSITION;
 	}
 	public void nextStage(){
 		// After the thirtieth clear current_stage is 30, so the ending loads; otherwise the next
 		// hole is the next scene in the build order.
-		if (current_stage == 30) {
+		if (current_stage == Config.Parameter.MAX_HOLE) {
 			UserData.Instance.updateScore ();	// プレイ日を記録
 			SceneManager.LoadScene ("ending");
 		} else {
@@ -351,8 +351,8 @@ public class GameController : MonoBehaviour {
 
 		// There is only one round, with index 0, across 30 holes; the board uses one-based
 		// numbering for both.
-		for(int i = 0; i < 1; i++){
-			for(int j = 0; j < 30 ; j++){
+		for(int i = 0; i < Config.Parameter.MAX_ROUND; i++){
+			for(int j = 0; j < Config.Parameter.MAX_HOLE ; j++){
 				int score = UserData.Instance.getScore(i,j);
 				int star = UserData.Instance.getStar(i,j);
 				nTotalScore += score;
@@ -373,7 +373,7 @@ public class GameController : MonoBehaviour {
 
 		// Hides stock icons from 3 down to life+1. For example, life 1 hides Image_Stock_3 and
 		// Image_Stock_2. Icons are never shown again here.
-		for (int i = 3; i > life; i--) {
+		for (int i = Config.Parameter.MAX_NUM_BALL_STOCKS; i > life; i--) {
 			string imgNo = i.ToString ();
 			GameObject goLife = goObject.transform.FindChild ("Image_Stock_" + imgNo).gameObject; 
 			goLife.SetActive (false);

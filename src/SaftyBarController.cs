@@ -28,7 +28,7 @@ public class SaftyBarController : MonoBehaviour {
 		Vector3 pos = transform.position;
 		pos.x = gc.getStartPos ();
 		// The bar sits 0.41 below the start height so that it lines up with where the ball drops.
-		pos.y = gc.getStartPosY () - 0.41f;
+		pos.y = gc.getStartPosY () - Config.Parameter.SAFTYBAR_OFFSET_Y;
 		transform.position = pos;
 	}
 
