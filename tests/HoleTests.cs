@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9 to 24: a hole.</summary>
+/// <summary>A hole.</summary>
 public class HoleTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 19, 25 and 26: a whole round, the ending and the records kept across runs.</summary>
+/// <summary>A whole round, the ending and the records kept across runs.</summary>
 public class RoundTests
 {
     /// <summary>From the title, every hole holed in one aerial stroke, up to the ending.</summary>

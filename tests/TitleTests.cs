@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: the title scene.</summary>
+/// <summary>The title scene.</summary>
 public class TitleTests
 {
     [Fact]
