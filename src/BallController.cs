@@ -118,7 +118,7 @@ public class BallController : MonoBehaviour
 		SpriteRenderer sprite = GetComponent<SpriteRenderer>();
 		Color color = sprite.color;
 		// Green follows health: at health 5 green is halved.
-		color.g = (health / 10.0f);
+		color.g = (health / (float) Config.Parameter.MAX_HEALTH);
 		sprite.color = color;
 	}
 }
